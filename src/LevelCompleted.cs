@@ -42,8 +42,8 @@ public class LevelCompleted : MonoBehaviour {
 		int currentLevel = PlayerPrefs.GetInt("currentLevel");
 		
 		//Increase Level By One
-		if (currentLevel < 10) {
-			// Levels stop advancing at 10, so from level 10 the same level repeats.
+		if (currentLevel < 15) {
+			// Levels stop advancing at 15, the last level, so from level 15 the same level repeats.
 			currentLevel ++;
 		}
 		
