@@ -107,7 +107,7 @@ public class AdsInappManager : MonoBehaviour
 		yield return new WaitForSeconds(0.03f);
 		
 		// The banner is created and loaded here; after this the AdMob interstitial field is also
-		// set, which showInterstitialAd relies on.
+		// set, so showInterstitialAd can show it.
 		showAdmobBanner();
 		loadChartboostInterstitial();
 		loadAdmobInterstitial();
@@ -169,8 +169,8 @@ public class AdsInappManager : MonoBehaviour
 			}
 			else {
 				// interstitial is only assigned by loadAdmobInterstitial, which first runs from
-				// the delayed coroutine; a call before then reaches this with a null field.
-				if (interstitial.IsLoaded()) {
+				// the delayed coroutine; a call before then goes on to the video ad.
+				if (interstitial != null && interstitial.IsLoaded()) {
 					interstitial.Show();
 					loadAdmobInterstitial();
 				}
@@ -238,7 +238,9 @@ public class AdsInappManager : MonoBehaviour
 		// Create an interstitial.
 		string interstitialsId = AdmobAndroidInterstitialID;
 		// A new interstitial object is made per load because an AdMob interstitial can be shown
-		// only once.
+		// only once; the previous one is destroyed first.
+		if (interstitial != null)
+			interstitial.Destroy();
 		interstitial = new InterstitialAd(interstitialsId);
 		
 		// Create an empty ad request.
@@ -252,7 +254,7 @@ public class AdsInappManager : MonoBehaviour
 	/// Does nothing when no ad is loaded; a new one is requested only after a successful show.
 	/// </summary>
 	public void showAdmobInterstitial () {
-		if (interstitial.IsLoaded()) {
+		if (interstitial != null && interstitial.IsLoaded()) {
 			interstitial.Show();
 			loadAdmobInterstitial();
 		}

@@ -138,6 +138,12 @@ namespace GoogleMobileAds.Api
 				Debug.Log("AdMob interstitial shown");
 			loadedFrame = -1;
 		}
+
+		public void Destroy ()
+		{
+			loadedFrame = -1;
+			Debug.Log("AdMob interstitial destroyed");
+		}
 	}
 }
 
