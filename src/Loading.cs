@@ -15,7 +15,7 @@ public class Loading : MonoBehaviour {
 	void Start () {
 		// The int overload excludes the upper bound, giving 1 to 10 so every tip sprite can be
 		// picked.
-		float randomTip = Random.Range(1, 11);
+		int randomTip = Random.Range(1, 11);
 		
 		if (randomTip == 1) {
 			quickTip.sprite = text1;
