@@ -217,10 +217,9 @@ public class AdsInappManager : MonoBehaviour
 	
 	public void showAdmobBanner() {
 		// Create a smart banner at the top of the screen.
-		string bannerId = AdmobAndroidBannerID;
 		// Each call makes a new banner view; calling again does not reuse or release the previous
 		// one.
-		bannerView = new BannerView(bannerId, AdSize.SmartBanner, AdPosition.Top);
+		bannerView = new BannerView(AdmobAndroidBannerID, AdSize.SmartBanner, AdPosition.Top);
 		
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
@@ -236,12 +235,11 @@ public class AdsInappManager : MonoBehaviour
 	
 	public void loadAdmobInterstitial() {
 		// Create an interstitial.
-		string interstitialsId = AdmobAndroidInterstitialID;
 		// A new interstitial object is made per load because an AdMob interstitial can be shown
 		// only once; the previous one is destroyed first.
 		if (interstitial != null)
 			interstitial.Destroy();
-		interstitial = new InterstitialAd(interstitialsId);
+		interstitial = new InterstitialAd(AdmobAndroidInterstitialID);
 		
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
@@ -331,7 +329,7 @@ public class AdsInappManager : MonoBehaviour
 	
 	public bool _isChartboostHasRewardedVideo() {
 		// Uses the GameScreen location, matching where rewarded videos are cached and shown.
-		return (ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.GameScreen));
+		return ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.GameScreen);
 	}
 	
 	public void loadChartboostVideo () {
